@@ -1,0 +1,58 @@
+using System;
+using System.Windows.Forms;
+
+namespace ProtocolSim
+{
+    partial class ProtSim : Form
+    {
+        /// <summary>
+        /// Emulator for Prosistel ptotocol.
+        /// </summary>
+        void ProcessProsistel()
+        {
+            int ln;
+            do
+            {
+                ln = rxBuffer.IndexOf('\r');
+                if (ln < 0) continue;                   // Command not yet completed
+                string inString = rxBuffer.Substring(0, ln).ToLower();
+                rxBuffer = rxBuffer.Substring(ln + 1);
+                // STX has to be the first byte, and it survives ToLower unchanged.
+                if (inString.Length == 0 || inString[0] != 0x02) continue;      // Must start with STX
+
+                if (inString.Length > 2)
+                {
+                    // After ToLower, 'A', 'E' and 'G' never match; only 'g' does.
+                    if (inString[1] == 'A') lastElevation = false;          // Azimuth
+                    else if (inString[1] == 'E') lastElevation = true;      // Elevation
+                    switch (inString[2])
+                    {
+                        case '?':       // Requests current position and sends response
+                            string cmd = "\x02A,?," + ((double)lbPosition.Tag).ToString("000") + (Speed == 0 ? ",R" : ",B") + "\r";
+                            SendData(cmd);
+                            break;
+                        case 'G':       // Set target position and sends a 'R' response
+                        case 'g':
+                            if (inString.Length > 3)
+                            {
+                                string ss = inString.Substring(3);
+                                // Throws FormatException if the text is not a number; nothing here
+                                // catches it.
+                                Int32 iss = Int32.Parse(ss);
+                                if (iss == 9990 || iss == 9970 || iss == 977 || iss == 999)   // Stops
+                                {
+                                    moveCCW = moveCW = false;
+                                }
+                                else Command = iss;
+                                // Echoes the received digits back, followed by "=R".
+                                cmd = "\x02" + "A,G," + ss + "=R\r";
+                                SendData(cmd);
+                            }
+                            break;
+                    }
+                }
+            } while (ln >= 0);                              // Loop until all characters in buffer are processed
+
+        }
+    }
+}
