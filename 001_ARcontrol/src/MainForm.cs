@@ -176,6 +176,8 @@ namespace ARcontrol
                     {
                         soc.Shutdown(SocketShutdown.Both);
                         soc.Close();
+                        // A closed socket cannot connect again, so the reconnect needs a new one.
+                        soc = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     }
                     if (!soc.Connected)
                     {
