@@ -56,20 +56,20 @@ static class Ui
     }
 
     /// <summary>
-    /// Once a form of type T is open, runs act on it from a timer of this thread, so that a
+    /// Once a form that matches is open, runs act on it from a timer of this thread, so that a
     /// modal dialog, or a message box over it, can be driven while ShowDialog waits.
     /// </summary>
-    public static void WhenShown<T>(Action<T> act) where T : Form
+    public static void WhenShown(Func<Form, bool> match, Action<Form> act)
     {
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         timer.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms)
             {
-                if (f is T && f.Visible)
+                if (f.Visible && match(f))
                 {
                     timer.Dispose();
-                    act((T)f);
+                    act(f);
                     return;
                 }
             }
@@ -77,26 +77,21 @@ static class Ui
         timer.Start();
     }
 
+    public static void WhenShown<T>(Action<T> act) where T : Form
+    {
+        WhenShown(f => f is T, f => act((T)f));
+    }
+
     /// <summary>
     /// Answers the next message box and hands back its text; the box is a form of Mono's own.
     /// </summary>
     public static void OnMessageBox(Action<string> seen, DialogResult answer = DialogResult.Cancel)
     {
-        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
+        WhenShown(f => f.GetType().Name == "MessageBoxForm", f =>
         {
-            foreach (Form f in Application.OpenForms)
-            {
-                if (f.GetType().Name == "MessageBoxForm" && f.Visible)
-                {
-                    timer.Dispose();
-                    seen(Get<string>(f, "msgbox_text"));
-                    f.DialogResult = answer;
-                    return;
-                }
-            }
-        };
-        timer.Start();
+            seen(Get<string>(f, "msgbox_text"));
+            f.DialogResult = answer;
+        });
     }
 }
 
