@@ -17,22 +17,16 @@ using Xunit;
 /// </summary>
 static class Ui
 {
-    const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+    const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
     public static object Call(object o, string name, params object[] args)
     {
-        Type t = o as Type ?? o.GetType();
-        return t.GetMethod(name, All).Invoke(o is Type ? null : o, args);
+        return o.GetType().GetMethod(name, All).Invoke(o, args);
     }
 
     public static T Get<T>(object o, string name)
     {
         return (T)o.GetType().GetField(name, All).GetValue(o);
-    }
-
-    public static void Set(object o, string name, object value)
-    {
-        o.GetType().GetField(name, All).SetValue(o, value);
     }
 
     /// <summary>
