@@ -87,13 +87,17 @@ public class ProtocolSimTests
     }
 
     [Fact]
-    public void GS232A_and_GS232B_report_the_bearing_and_take_targets_and_moves()
+    public void None_drops_commands_and_GS232A_and_GS232B_report_the_bearing_and_take_targets_and_moves()
     {
         Run((sim, far) =>
         {
+            Choose(sim, "rbNone");                              // Drops what it receives
+            far.Send("C\r");
+            Ui.Pump(500);
             Choose(sim, "rbGs232a");
-            Exchange(far, "C\r", "+0180\r");
             Exchange(far, "C2\r", "+0180+0000\r");
+            Assert.Equal("+0180+0000\r", far.Rx);
+            Exchange(far, "C\r", "+0180\r");
             Choose(sim, "rbGs232b");
             Exchange(far, "C\r", "AZ=180\r");
             Exchange(far, "C2\r", "AZ=180EL=000\r");
