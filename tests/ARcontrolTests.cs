@@ -78,12 +78,15 @@ public class ARcontrolTests
     [Fact]
     public void Shows_the_bearing_the_rotator_reports_and_question_marks_when_it_is_silent()
     {
-        string reply = "AZ=123\r";
+        string reply = "AZ=000\r";                  // The bearing the form starts with
         Run(form =>
         {
             using (FarEnd rotator = new FarEnd("COM6", line => line == "C" ? reply : null))
             {
                 Label az = Ui.Get<Label>(form, "lbActual");
+                Assert.True(Ui.Pump(() => az.Text == "Az = 0"), az.Text);
+
+                reply = "AZ=123\r";
                 Assert.True(Ui.Pump(() => az.Text == "Az = 123"), az.Text);
                 Assert.Equal(123.0, Ui.Get<double>(form, "actualAz"));
 
@@ -93,6 +96,10 @@ public class ARcontrolTests
                 reply = null;
                 Assert.True(Ui.Pump(() => az.Text == "???", 8000), az.Text);
                 Assert.Equal(Color.Red, az.BackColor);
+
+                reply = "+0045\r";                     // The same bearing as before the silence
+                Assert.True(Ui.Pump(() => az.Text == "Az = 45"), az.Text);
+                Assert.Equal(Color.White, az.BackColor);
             }
         });
     }

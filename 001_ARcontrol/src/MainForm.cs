@@ -469,7 +469,6 @@ namespace ARcontrol
             // Repaints only when the reported bearing changed.
             if (actualAz != lastAz)
             { 
-                lbActual.Text = "Az = " + actualAz;
                 map.Invalidate();
                 lastAz = actualAz;
             }
@@ -481,6 +480,7 @@ namespace ARcontrol
                 // the label turns red. Jumping to 20 makes the check fire once until a reading
                 // resets the count.
                 actualAzTimeout = 0;
+                lbActual.Text = "Az = " + actualAz;
                 lbActual.BackColor = Color.White;
                 actualAzRcvd = false;
             }
