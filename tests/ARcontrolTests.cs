@@ -32,6 +32,7 @@ public class ARcontrolTests
             }
             finally
             {
+                Ui.CloseAll();
                 form.Dispose();
                 dynamic port = Ui.Get<object>(form, "comPort");
                 if (port != null) port.Close();
@@ -167,42 +168,48 @@ public class ARcontrolTests
         server.Start();
         string map = Path.GetTempFileName();
         File.Copy("default.png", map, true);
-        Run(form =>
+        try
         {
-            Assert.Null(Ui.Get<PictureBox>(form, "map").Image);
-            string message = null;
-            for (int i = 0; i < 2; i++)                 // OK on TCP again reconnects
+            Run(form =>
             {
-                Ui.WhenShown<Setup>(dlg =>
+                Assert.Null(Ui.Get<PictureBox>(form, "map").Image);
+                string message = null;
+                for (int i = 0; i < 2; i++)                 // OK on TCP again reconnects
                 {
-                    Assert.Equal("COM1", dlg.comPort);
-                    Assert.Equal(9600, dlg.comBaud);
-                    dlg.rbCOM.Checked = false;
-                    dlg.txtIP.Text = "127.0.0.1";
-                    dlg.txtPort.Text = "tcp";
-                    dlg.textMap.Text = map;
-                    Ui.OnMessageBox(text => message = text);
-                    Ui.Get<Button>(dlg, "butOK").PerformClick();
-                    dlg.txtPort.Text = ((IPEndPoint)server.LocalEndpoint).Port.ToString();
-                    Ui.Get<Button>(dlg, "butOK").PerformClick();
-                });
-                Ui.Call(form, "butSetup_Click", null, EventArgs.Empty);
-                Assert.Equal("Wrong entry", message);
-                Assert.True(Ui.Pump(() => server.Pending()), "no connection");
-                using (TcpClient client = server.AcceptTcpClient())
-                {
-                    Receive(client, "C\r\n");
-                    client.GetStream().Write(Encoding.ASCII.GetBytes("AZ=" + (77 + i) + "\r\n"), 0, 7);
-                    Assert.True(Ui.Pump(() => Ui.Get<Label>(form, "lbActual").Text == "Az = " + (77 + i)));
-                    Ui.Get<Button>(form, "butCW").PerformClick();
-                    Assert.Contains("R" + Environment.NewLine, Receive(client, "R" + Environment.NewLine));
+                    Ui.WhenShown<Setup>(dlg =>
+                    {
+                        Assert.Equal("COM1", dlg.comPort);
+                        Assert.Equal(9600, dlg.comBaud);
+                        dlg.rbCOM.Checked = false;
+                        dlg.txtIP.Text = "127.0.0.1";
+                        dlg.txtPort.Text = "tcp";
+                        dlg.textMap.Text = map;
+                        Ui.OnMessageBox(text => message = text);
+                        Ui.Get<Button>(dlg, "butOK").PerformClick();
+                        dlg.txtPort.Text = ((IPEndPoint)server.LocalEndpoint).Port.ToString();
+                        Ui.Get<Button>(dlg, "butOK").PerformClick();
+                    });
+                    Ui.Call(form, "butSetup_Click", null, EventArgs.Empty);
+                    Assert.Equal("Wrong entry", message);
+                    Assert.True(Ui.Pump(() => server.Pending()), "no connection");
+                    using (TcpClient client = server.AcceptTcpClient())
+                    {
+                        Receive(client, "C\r\n");
+                        client.GetStream().Write(Encoding.ASCII.GetBytes("AZ=" + (77 + i) + "\r\n"), 0, 7);
+                        Assert.True(Ui.Pump(() => Ui.Get<Label>(form, "lbActual").Text == "Az = " + (77 + i)));
+                        Ui.Get<Button>(form, "butCW").PerformClick();
+                        Assert.Contains("R" + Environment.NewLine, Receive(client, "R" + Environment.NewLine));
+                    }
                 }
-            }
-            Assert.NotNull(Ui.Get<PictureBox>(form, "map").Image);
-            Assert.False(Ui.Get<Button>(form, "butEeprom").Visible);
-        });
-        server.Stop();
-        File.Delete(map);
+                Assert.NotNull(Ui.Get<PictureBox>(form, "map").Image);
+                Assert.False(Ui.Get<Button>(form, "butEeprom").Visible);
+            });
+        }
+        finally
+        {
+            server.Stop();
+            File.Delete(map);
+        }
     }
 
     [Fact]

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -18,6 +20,7 @@ using Xunit;
 static class Ui
 {
     const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+    static readonly List<System.Windows.Forms.Timer> waiting = new List<System.Windows.Forms.Timer>();
 
     public static object Call(object o, string name, params object[] args)
     {
@@ -56,12 +59,14 @@ static class Ui
     public static void WhenShown(Func<Form, bool> match, Action<Form> act)
     {
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        waiting.Add(timer);
         timer.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms)
             {
                 if (f.Visible && match(f))
                 {
+                    waiting.Remove(timer);
                     timer.Dispose();
                     act(f);
                     return;
@@ -74,6 +79,17 @@ static class Ui
     public static void WhenShown<T>(Action<T> act) where T : Form
     {
         WhenShown(f => f is T, f => act((T)f));
+    }
+
+    /// <summary>
+    /// Ends what a test left open, also when it failed inside a dialog: the waits for forms not
+    /// shown, and every open form, dialogs and message boxes included.
+    /// </summary>
+    public static void CloseAll()
+    {
+        foreach (System.Windows.Forms.Timer timer in waiting) timer.Dispose();
+        waiting.Clear();
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
     }
 
     /// <summary>
@@ -103,7 +119,15 @@ sealed class Pty : IDisposable
     {
         Directory.CreateDirectory(Dir);
         socat = Process.Start("socat", "pty,raw,echo=0,link=" + Dir + "/COM1 pty,raw,echo=0,link=" + Dir + "/COM6");
-        Assert.True(Ui.Pump(() => File.Exists(Dir + "/COM1") && File.Exists(Dir + "/COM6")), "socat made no pair");
+        try
+        {
+            Assert.True(Ui.Pump(() => File.Exists(Dir + "/COM1") && File.Exists(Dir + "/COM6")), "socat made no pair");
+        }
+        catch
+        {
+            Dispose();
+            throw;
+        }
         Environment.CurrentDirectory = Dir;
     }
 

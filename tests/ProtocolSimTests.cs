@@ -17,10 +17,14 @@ public class ProtocolSimTests
         using (Pty pty = new Pty())
         using (ProtSim sim = new ProtSim())
         {
-            sim.Show();
-            Assert.True(Ui.Pump(() => ((dynamic)Ui.Get<object>(sim, "serPort")).IsOpen), "COM6 not opened");
-            using (FarEnd far = new FarEnd("COM1"))
-                test(sim, far);
+            try
+            {
+                sim.Show();
+                Assert.True(Ui.Pump(() => ((dynamic)Ui.Get<object>(sim, "serPort")).IsOpen), "COM6 not opened");
+                using (FarEnd far = new FarEnd("COM1"))
+                    test(sim, far);
+            }
+            finally { Ui.CloseAll(); }
         }
     }
 
