@@ -8,6 +8,11 @@ using Xunit;
 public class EepromTests
 {
     /// <summary>
+    /// The ceiling of a wait on the image: 64 round trips over a pty, slow on a busy machine.
+    /// </summary>
+    const int Image = 60000;
+
+    /// <summary>
     /// The controller as the test answers for it on the far end: "Bxxxx" reads a byte of its
     /// memory, "Qdd@aaaa" stores one and answers "OK".
     /// </summary>
@@ -45,8 +50,7 @@ public class EepromTests
                 Ui.WhenShown<EepromDlg>(dlg =>
                 {
                     shown = true;
-                    Ui.Get<Timer>(dlg, "timer1").Interval = 50;     // Writes go one byte a tick
-                    Assert.True(Ui.Pump(() => Ui.Get<ListView>(dlg, "tbl").Items.Count == 19));
+                    Assert.True(Ui.Pump(() => Ui.Get<ListView>(dlg, "tbl").Items.Count == 19, Image));
                     test(form, dlg);
                     Ui.OnMessageBox(text => { }, DialogResult.OK);
                     dlg.Close();
@@ -109,16 +113,18 @@ public class EepromTests
 
             // Only the changed byte is written, then the image is read back.
             Ui.Get<Button>(dlg, "butSaveChanges").PerformClick();
-            Assert.True(Ui.Pump(() => form.eepromData[1] == 0x2D));
+            Assert.True(Ui.Pump(() => form.eepromData[1] == 0x2D && !form.eepromFlag, Image));
             Assert.Equal(new[] { "Q2D@0001" }, controller.Written);
 
             Ui.Get<Button>(dlg, "butLoadDefault").PerformClick();
-            Assert.True(Ui.Pump(() => dlg.editEeprom[63] == 64));
+            Assert.True(Ui.Pump(() => dlg.editEeprom[63] == 64, Image));
             Assert.Equal(controller.Memory.Skip(128).Take(64), dlg.editEeprom);
 
             controller.Writes.Clear();
+            // The 64 writes go one a tick; a faster tick also shortens the wait for each "OK".
+            Ui.Get<Timer>(dlg, "timer1").Interval = 100;
             Ui.Get<Button>(dlg, "butSaveDefault").PerformClick();
-            Assert.True(Ui.Pump(() => controller.Written.Length == 64 && Ui.Get<bool>(dlg, "eeWriteActive") == false));
+            Assert.True(Ui.Pump(() => controller.Written.Length == 64 && Ui.Get<bool>(dlg, "eeWriteActive") == false, Image));
             Assert.Equal(Enumerable.Range(0, 64).Select(a => (a + 1).ToString("X2") + "@" + (a + 0x80).ToString("X4")),
                 controller.Written.Select(w => w.Substring(1)));
 
