@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -101,6 +102,19 @@ public class ARcontrolTests
                 reply = "+0045\r";                     // The same bearing as before the silence
                 Assert.True(Ui.Pump(() => az.Text == "Az = 45"), az.Text);
                 Assert.Equal(Color.White, az.BackColor);
+
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                try
+                {
+                    CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                    reply = "AZ=12.5\r";                  // A dot whatever the user's decimal separator
+                    Assert.True(Ui.Pump(() => az.Text == "Az = 12,5"), az.Text);
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                    CultureInfo.DefaultThreadCurrentCulture = null;
+                }
             }
         });
     }
@@ -168,13 +182,15 @@ public class ARcontrolTests
         server.Start();
         string map = Path.GetTempFileName();
         File.Copy("default.png", map, true);
+        TcpClient client = null;
+        CultureInfo culture = CultureInfo.CurrentCulture;
         try
         {
             Run(form =>
             {
                 Assert.Null(Ui.Get<PictureBox>(form, "map").Image);
-                string message = null;
-                for (int i = 0; i < 2; i++)                 // OK on TCP again reconnects
+                string message = null, error = null;
+                for (int i = 0; i < 2; i++)                 // OK on TCP again, with the link up, reconnects
                 {
                     Ui.WhenShown<Setup>(dlg =>
                     {
@@ -182,31 +198,47 @@ public class ARcontrolTests
                         Assert.Equal(9600, dlg.comBaud);
                         dlg.rbCOM.Checked = false;
                         dlg.txtIP.Text = "127.0.0.1";
-                        dlg.txtPort.Text = "tcp";
                         dlg.textMap.Text = map;
-                        Ui.OnMessageBox(text => message = text);
-                        Ui.Get<Button>(dlg, "butOK").PerformClick();
+                        if (i == 0)
+                        {
+                            dlg.txtPort.Text = "tcp";
+                            Ui.OnMessageBox(text => message = text);
+                            Ui.Get<Button>(dlg, "butOK").PerformClick();
+                            Ui.OnMessageBox(text => error = text);  // None is expected from here on
+                        }
                         dlg.txtPort.Text = ((IPEndPoint)server.LocalEndpoint).Port.ToString();
                         Ui.Get<Button>(dlg, "butOK").PerformClick();
                     });
                     Ui.Call(form, "butSetup_Click", null, EventArgs.Empty);
                     Assert.Equal("Wrong entry", message);
-                    Assert.True(Ui.Pump(() => server.Pending()), "no connection");
-                    using (TcpClient client = server.AcceptTcpClient())
-                    {
-                        Receive(client, "C\r\n");
-                        client.GetStream().Write(Encoding.ASCII.GetBytes("AZ=" + (77 + i) + "\r\n"), 0, 7);
-                        Assert.True(Ui.Pump(() => Ui.Get<Label>(form, "lbActual").Text == "Az = " + (77 + i)));
-                        Ui.Get<Button>(form, "butCW").PerformClick();
-                        Assert.Contains("R" + Environment.NewLine, Receive(client, "R" + Environment.NewLine));
-                    }
+                    Assert.True(Ui.Pump(() => server.Pending()), "no connection: " + error);
+                    if (client != null) client.Close();
+                    client = server.AcceptTcpClient();
+                    Receive(client, "C\r\n");
+                    client.GetStream().Write(Encoding.ASCII.GetBytes("AZ=" + (77 + i) + "\r\n"), 0, 7);
+                    Assert.True(Ui.Pump(() => Ui.Get<Label>(form, "lbActual").Text == "Az = " + (77 + i)));
+                    Ui.Get<Button>(form, "butCW").PerformClick();
+                    Assert.Contains("R" + Environment.NewLine, Receive(client, "R" + Environment.NewLine));
+                    Assert.Null(error);
                 }
                 Assert.NotNull(Ui.Get<PictureBox>(form, "map").Image);
                 Assert.False(Ui.Get<Button>(form, "butEeprom").Visible);
+
+                client.Client.LingerState = new LingerOption(true, 0);
+                client.Close();                             // A reset: the next tick connects again
+                Assert.True(Ui.Pump(() => server.Pending()), "no connection after a reset: " + error);
+                client = server.AcceptTcpClient();
+                // A fraction in the bearing has a dot whatever the user's decimal separator.
+                CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                client.GetStream().Write(Encoding.ASCII.GetBytes("AZ=79.5\r\n"), 0, 9);
+                Assert.True(Ui.Pump(() => Ui.Get<Label>(form, "lbActual").Text == "Az = 79,5"), Ui.Get<Label>(form, "lbActual").Text);
             });
         }
         finally
         {
+            CultureInfo.CurrentCulture = culture;
+            CultureInfo.DefaultThreadCurrentCulture = null;
+            if (client != null) client.Close();
             server.Stop();
             File.Delete(map);
         }

@@ -1,8 +1,10 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace ARcontrol
@@ -125,9 +127,11 @@ namespace ARcontrol
                     /* close socket if open */
                     if (soc != null && soc.Connected)
                     {
-                        soc.Shutdown(SocketShutdown.Both);
-                        soc.Close();
+                        // soc is cleared first, so RxCallback leaves the closing socket to this code.
+                        Socket old = soc;
                         soc = null;
+                        old.Shutdown(SocketShutdown.Both);
+                        old.Close();
                     }
                     
                     #region setup and open port
@@ -174,15 +178,17 @@ namespace ARcontrol
                     /* connect to server */
                     if (soc.Connected)
                     {
-                        soc.Shutdown(SocketShutdown.Both);
-                        soc.Close();
-                        // A closed socket cannot connect again, so the reconnect needs a new one.
+                        // A closed socket cannot connect again, so the reconnect needs a new one. It
+                        // is put in soc first, so RxCallback leaves the closing socket to this code.
+                        Socket old = soc;
                         soc = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                        old.Shutdown(SocketShutdown.Both);
+                        old.Close();
                     }
                     if (!soc.Connected)
                     {
                         soc.Connect(IpAddr, tcpPort);
-                        soc.BeginReceive(socbuf, offset, 1, SocketFlags.None, new AsyncCallback(RxCallback), this);
+                        soc.BeginReceive(socbuf, offset, 1, SocketFlags.None, new AsyncCallback(RxCallback), soc);
                         errFlag = false;
                     }
                     #endregion
@@ -204,13 +210,16 @@ namespace ARcontrol
         /* callback for receiving each incoming character */
         private void RxCallback(IAsyncResult res)
         {
-            // Called on a thread-pool thread; soc may already have been cleared by Connect or by a
-            // previous close.
-            if (soc == null) return;
+            // Called on a thread-pool thread; a receive of a socket that Connect or a previous
+            // close has already cleared or replaced in soc ends here.
+            Socket s = (Socket)res.AsyncState;
+            if (soc != s) return;
 
             int nbbytes;
 
-            nbbytes = soc.EndReceive(res);
+            // A reset by the peer, or a close by Connect, ends the link as the peer's close does.
+            try { nbbytes = s.EndReceive(res); }
+            catch { nbbytes = 0; }
             if (nbbytes > 0)
             {
                 char c = (char)socbuf[0];
@@ -225,7 +234,7 @@ namespace ARcontrol
                         if (socLine.StartsWith("AZ=")) socLine = socLine.Substring(3);
                         else if (socLine.StartsWith("+0")) socLine = socLine.Substring(2);
 
-                        actualAz = double.Parse(socLine);
+                        actualAz = double.Parse(socLine, CultureInfo.InvariantCulture);
                         actualAzRcvd = true;
                     }
                     catch { }
@@ -236,14 +245,14 @@ namespace ARcontrol
                     if (c != '\n') socLine += c;
                 }
                 // Re-arms the one-byte receive; without this no further bytes arrive.
-                soc.BeginReceive(socbuf, offset, 1, SocketFlags.None, new AsyncCallback(RxCallback), this);
+                s.BeginReceive(socbuf, offset, 1, SocketFlags.None, new AsyncCallback(RxCallback), s);
             }
             else
             {
                 // Zero bytes means the peer closed the connection; dropping soc lets the next
-                // timer tick reconnect.
-                soc.Close();
-                soc = null;
+                // timer tick reconnect. Connect may already have put a new socket there.
+                s.Close();
+                Interlocked.CompareExchange(ref soc, null, s);
             }
         }
 
@@ -271,7 +280,7 @@ namespace ARcontrol
                 if (s.StartsWith("AZ="))
                 {
                     s = s.Substring(3);
-                    actualAz = double.Parse(s);
+                    actualAz = double.Parse(s, CultureInfo.InvariantCulture);
                     actualAzRcvd = true;
                     return;
                 }
@@ -279,7 +288,7 @@ namespace ARcontrol
                 if (s.StartsWith("+0"))
                 {
                     s = s.Substring(2);
-                    actualAz = double.Parse(s);
+                    actualAz = double.Parse(s, CultureInfo.InvariantCulture);
                     actualAzRcvd = true;
                     return;
                 }
