@@ -176,9 +176,9 @@ namespace ProtocolSim
                 ProcessArdRot();
                 if (m2cyclic)                           // Cyclical M2 operation
                 {
-                    // Post-decrement: a report goes out when the counter reaches zero, and then it
-                    // reloads to m2cycle.
-                    if (m2cyclicTimer-- <= 0)
+                    // Pre-decrement: a report goes out when the counter reaches zero, every m2cycle
+                    // ticks, and then it reloads to m2cycle.
+                    if (--m2cyclicTimer <= 0)
                     {
                         m2cyclicTimer = m2cycle;
                         if (useM2old)                   // Cyclical status update

@@ -29,9 +29,9 @@ namespace ProtocolSim
             int ln;
             do
             {
-                // 'r' is tried before '\r' and then ';', so one buffer may mix terminators. A ';'
-                // is only used when no 'r' or CR is present, and that sets DCU mode.
-                ln = rxBuffer.IndexOf('r');             // GS232 protocol
+                // '\r' is tried before ';', so one buffer may mix terminators. A ';' is only used
+                // when no CR is present, and that sets DCU mode.
+                ln = rxBuffer.IndexOf('\r');            // GS232 protocol
                 if (ln < 0)
                 {
                     ln = rxBuffer.IndexOf('\r');

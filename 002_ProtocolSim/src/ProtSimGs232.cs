@@ -29,9 +29,7 @@ namespace ProtocolSim
             int ln;
             do
             {
-                // Lower case 'r' is tried before '\r'; an "R" command and "\r" both act as a
-                // delimiter.
-                ln = rxBuffer.IndexOf('r');             // Protocol delimiter is "\r"
+                ln = rxBuffer.IndexOf('\r');            // Protocol delimiter is "\r"
                 if (ln < 0)
                 {
                     ln = rxBuffer.IndexOf('\r');

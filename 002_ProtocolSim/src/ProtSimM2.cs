@@ -15,13 +15,14 @@ namespace ProtocolSim
             do
             {
                 ln = rxBuffer.IndexOf('\r');
-                // With cyclic reports on and no CR pending, the counter runs down; at zero the
-                // code falls through and inString stays empty, which sends a status report.
+                // With cyclic reports on and no CR pending, the counter runs down; at one, every
+                // m2cycle ticks, the code falls through and inString stays empty, which sends a
+                // status report.
                 if (ln < 0)
                 {                   // Request for current azimuth
                     if (m2cyclic)
                     {
-                        if (m2cyclicTimer > 0)
+                        if (m2cyclicTimer > 1)
                         {
                             m2cyclicTimer--;
                             continue;

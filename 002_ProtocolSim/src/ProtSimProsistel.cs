@@ -22,9 +22,9 @@ namespace ProtocolSim
 
                 if (inString.Length > 2)
                 {
-                    // After ToLower, 'A', 'E' and 'G' never match; only 'g' does.
-                    if (inString[1] == 'A') lastElevation = false;          // Azimuth
-                    else if (inString[1] == 'E') lastElevation = true;      // Elevation
+                    // After ToLower, 'G' never matches; only 'g' does.
+                    if (inString[1] == 'a') lastElevation = false;          // Azimuth
+                    else if (inString[1] == 'e') lastElevation = true;      // Elevation
                     switch (inString[2])
                     {
                         case '?':       // Requests current position and sends response
@@ -36,9 +36,9 @@ namespace ProtocolSim
                             if (inString.Length > 3)
                             {
                                 string ss = inString.Substring(3);
-                                // Throws FormatException if the text is not a number; nothing here
-                                // catches it.
-                                Int32 iss = Int32.Parse(ss);
+                                // A target that is not a whole number is ignored, with no reply.
+                                Int32 iss;
+                                if (!Int32.TryParse(ss, out iss)) break;
                                 if (iss == 9990 || iss == 9970 || iss == 977 || iss == 999)   // Stops
                                 {
                                     moveCCW = moveCW = false;
