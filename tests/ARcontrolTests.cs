@@ -16,10 +16,12 @@ public class ARcontrolTests
 
     /// <summary>
     /// Starts the main window as Program.Main does, over a new socat pair, runs the test on it
-    /// and closes it again; with no settings file COM1 of the pair is opened.
+    /// and closes it again; with no settings file COM1 of the pair is opened. A culture the test
+    /// sets is undone.
     /// </summary>
     internal static void Run(Action<MainForm> test, string ini = null)
     {
+        CultureInfo culture = CultureInfo.CurrentCulture;
         if (ini == null) File.Delete(Ini);
         else File.WriteAllText(Ini, ini);
         using (Pty pty = new Pty())
@@ -34,6 +36,8 @@ public class ARcontrolTests
             finally
             {
                 Ui.CloseAll();
+                CultureInfo.CurrentCulture = culture;
+                CultureInfo.DefaultThreadCurrentCulture = null;
                 form.Dispose();
                 dynamic port = Ui.Get<object>(form, "comPort");
                 if (port != null) port.Close();
@@ -103,18 +107,9 @@ public class ARcontrolTests
                 Assert.True(Ui.Pump(() => az.Text == "Az = 45"), az.Text);
                 Assert.Equal(Color.White, az.BackColor);
 
-                CultureInfo culture = CultureInfo.CurrentCulture;
-                try
-                {
-                    CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
-                    reply = "AZ=12.5\r";                  // A dot whatever the user's decimal separator
-                    Assert.True(Ui.Pump(() => az.Text == "Az = 12,5"), az.Text);
-                }
-                finally
-                {
-                    CultureInfo.CurrentCulture = culture;
-                    CultureInfo.DefaultThreadCurrentCulture = null;
-                }
+                CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                reply = "AZ=12.5\r";                      // A dot whatever the user's decimal separator
+                Assert.True(Ui.Pump(() => az.Text == "Az = 12,5"), az.Text);
             }
         });
     }
@@ -183,7 +178,6 @@ public class ARcontrolTests
         string map = Path.GetTempFileName();
         File.Copy("default.png", map, true);
         TcpClient client = null;
-        CultureInfo culture = CultureInfo.CurrentCulture;
         try
         {
             Run(form =>
@@ -236,8 +230,6 @@ public class ARcontrolTests
         }
         finally
         {
-            CultureInfo.CurrentCulture = culture;
-            CultureInfo.DefaultThreadCurrentCulture = null;
             if (client != null) client.Close();
             server.Stop();
             File.Delete(map);
