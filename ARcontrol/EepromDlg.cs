@@ -232,7 +232,7 @@ namespace ARcontrol
             if (item is IntListViewItem)
             {
                 IntListViewItem hex = (IntListViewItem)item;
-                EEditItnDlg dlg = new EEditItnDlg(hex);
+                EEditIntDlg dlg = new EEditIntDlg(hex);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     // The edit dialog has already stored the new value in the item, and this call

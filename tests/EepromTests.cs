@@ -103,7 +103,7 @@ public class EepromTests
             Assert.Equal("300 pulses", tbl.Items[1].SubItems[1].Text);
             Assert.Equal("192.168.1.10", tbl.Items[14].SubItems[1].Text);
 
-            Edit<EEditItnDlg>(dlg, 1, "301");
+            Edit<EEditIntDlg>(dlg, 1, "301");
             Assert.Equal(0x2D, dlg.editEeprom[1]);
             string answer = null;
             Ui.OnMessageBox(text => answer = text, DialogResult.No);

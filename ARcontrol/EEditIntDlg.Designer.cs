@@ -1,6 +1,6 @@
 namespace ARcontrol
 {
-    partial class EEditItnDlg
+    partial class EEditIntDlg
     {
         /// <summary>
         /// Required designer variable.
@@ -79,7 +79,7 @@ namespace ARcontrol
             this.butOK.UseVisualStyleBackColor = true;
             this.butOK.Click += new System.EventHandler(this.butOK_Click);
             // 
-            // EEditItnDlg
+            // EEditIntDlg
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -92,8 +92,8 @@ namespace ARcontrol
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "EEditItnDlg";
-            this.Text = "EEditItnDlg";
+            this.Name = "EEditIntDlg";
+            this.Text = "EEditIntDlg";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -3,9 +3,9 @@ using System.Windows.Forms;
 
 namespace ARcontrol
 {
-    public partial class EEditItnDlg : Form
+    public partial class EEditIntDlg : Form
     {
-        public EEditItnDlg(IntListViewItem it)
+        public EEditIntDlg(IntListViewItem it)
         {
             item = it;
             InitializeComponent();
