@@ -191,9 +191,9 @@ namespace ProtocolSim
                     default:
                         // The order matters: "ap1" has to be tested before the general "a" azimuth
                         // branch.
-                        bool notm011 = inString.StartsWith("m") ? inString.Length != 4 : true;
+                        bool notMnnn = inString.StartsWith("m") ? inString.Length != 4 : true;
 
-                        if (!notm011)                   // Test for GS/232A Mnnn
+                        if (!notMnnn)                   // Test for GS/232A Mnnn
                         {
                             ardProt = prots.gs232;
                             m2cyclic = false;

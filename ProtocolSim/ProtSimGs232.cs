@@ -99,9 +99,9 @@ namespace ProtocolSim
                         default:
                             // Mnnn must be exactly four characters, so "m90" is ignored and "m090"
                             // is accepted.
-                            bool notm011 = inString.StartsWith("m") ? inString.Length != 4 : true;
+                            bool notMnnn = inString.StartsWith("m") ? inString.Length != 4 : true;
 
-                            if (!notm011)                   // Test for GS/232A Mnnn
+                            if (!notMnnn)                   // Test for GS/232A Mnnn
                             {
                                 try
                                 {
