@@ -213,11 +213,11 @@ namespace ARcontrol
             {
                 char c = s[i];
                 if (c >= '0' && c <= '9')
-                    n = n * 0x10 + (int)(c - '0');
+                    n = n * 0x10 + (c - '0');
                 else if (c >= 'a' && c <= 'f')
-                    n = n * 0x10 + (int)(c - 'a' + 10);
+                    n = n * 0x10 + (c - 'a' + 10);
                 else if (c >= 'A' && c <= 'F')
-                    n = n * 0x10 + (int)(c - 'A' + 10);
+                    n = n * 0x10 + (c - 'A' + 10);
                 else
                     return -1;
             }

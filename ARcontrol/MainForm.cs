@@ -261,9 +261,9 @@ namespace ARcontrol
         /// </summary>
         int Char2Number(char c)
         {
-            if (c >= '0' && c <= '9') return (int)c - (int)'0';
-            if (c >= 'A' && c <= 'F') return (int)c - (int)'A' + 10;
-            if (c >= 'a' && c <= 'f') return (int)c - (int)'a' + 10;
+            if (c >= '0' && c <= '9') return c - '0';
+            if (c >= 'A' && c <= 'F') return c - 'A' + 10;
+            if (c >= 'a' && c <= 'f') return c - 'a' + 10;
             return -1;
         }
 

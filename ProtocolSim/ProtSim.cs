@@ -183,12 +183,12 @@ namespace ProtocolSim
                         m2cyclicTimer = m2cycle;
                         if (useM2old)                   // Cyclical status update
                         {
-                            cmd = "A P= " + ((double)lbPosition.Tag).ToString("000") + "   S=9 ";
+                            cmd = "A P= " + Position.ToString("000") + "   S=9 ";
                             cmd += Speed == 0 ? "ST\r\n" : "MV\r\n";
                         }
                         else
                         {
-                            cmd = "A=" + ((double)lbPosition.Tag).ToString("F1") + " S=9 ";
+                            cmd = "A=" + Position.ToString("F1") + " S=9 ";
                             cmd += Speed == 0 ? "S\r\n" : "M\r\n";
                         }
                         SendData(cmd);
@@ -226,11 +226,11 @@ namespace ProtocolSim
             string hz = "";
 
             // '7' + 10 is 'A', so values 10 to 15 map to A to F.
-            if (h < 10) hz += (char)((int)'0' + h);     // MSB
-            else hz += (char)((int)'7' + h);
+            if (h < 10) hz += (char)('0' + h);           // MSB
+            else hz += (char)('7' + h);
 
-            if (l < 10) hz += (char)((int)'0' + l);     // LSB
-            else hz += (char)((int)'7' + l);
+            if (l < 10) hz += (char)('0' + l);           // LSB
+            else hz += (char)('7' + l);
             return hz;
         }
 
@@ -253,7 +253,6 @@ namespace ProtocolSim
             {
                 for (int i = 0; i < txt.Length; i++)
                 {
-                    char c = txt[i];
                     ntxt += ToHex(txt[i]) + " ";
                 }
             }

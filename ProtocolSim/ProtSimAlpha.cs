@@ -54,7 +54,7 @@ namespace ProtocolSim
                                 // The digit chars are parsed as decimal text, divided by the
                                 // resolution byte at index 5, and the 360 offset removed.
                                 double dcmd = double.Parse(acmd);
-                                int scale = (int)inString[5];
+                                int scale = inString[5];
                                 double pos = dcmd / scale - 360.0;
                                 Command = pos;
                             }

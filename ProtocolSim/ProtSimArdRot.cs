@@ -64,11 +64,11 @@ namespace ProtocolSim
                             string res = null;
                             if (useGS232B)
                             {
-                                res = "AZ=" + ((double)lbPosition.Tag).ToString("000") + "\r";
+                                res = "AZ=" + Position.ToString("000") + "\r";
                             }
                             else
                             {
-                                res = "+0" + ((double)lbPosition.Tag).ToString("000") + "\r";
+                                res = "+0" + Position.ToString("000") + "\r";
                             }
                             SendData(res);
                         }
@@ -80,11 +80,11 @@ namespace ProtocolSim
                             string res = null;
                             if (useGS232B)
                             {
-                                res = "AZ=" + ((double)lbPosition.Tag).ToString("000") + "EL=000\r";
+                                res = "AZ=" + Position.ToString("000") + "EL=000\r";
                             }
                             else
                             {
-                                res = "+0" + ((double)lbPosition.Tag).ToString("000") + "+0000\r";
+                                res = "+0" + Position.ToString("000") + "+0000\r";
                             }
                             SendData(res);
                         }
@@ -97,13 +97,13 @@ namespace ProtocolSim
                             ardProt = prots.m2;
                             if (useM2old)
                             {
-                                string rsp = "A P= " + ((double)lbPosition.Tag).ToString("000") + "   S=9 ";
+                                string rsp = "A P= " + Position.ToString("000") + "   S=9 ";
                                 rsp += Speed == 0 ? "ST\r\n" : "MV\r\n";
                                 SendData(rsp);
                             }
                             else
                             {
-                                string rsp = "A=" + ((double)lbPosition.Tag).ToString("F1") + " S=1 ";
+                                string rsp = "A=" + Position.ToString("F1") + " S=1 ";
                                 rsp += Speed == 0 ? "S\r\n" : "M\r\n";
                                 SendData(rsp);
                             }
@@ -144,7 +144,7 @@ namespace ProtocolSim
                         {
                             ardProt = prots.dcu;
                             m2cyclic = false;
-                            string res = ((double)lbPosition.Tag).ToString("000") + ";";
+                            string res = Position.ToString("000") + ";";
                             SendData(res);
                         }
                         break;
@@ -168,13 +168,13 @@ namespace ProtocolSim
                             ardProt = prots.m2;
                             if (useM2old)
                             {
-                                string rsp = "A P= " + ((double)lbPosition.Tag).ToString("000") + "   S=9 ";
+                                string rsp = "A P= " + Position.ToString("000") + "   S=9 ";
                                 rsp += Speed == 0 ? "ST\r\n" : "MV\r\n";
                                 SendData(rsp);
                             }
                             else
                             {
-                                string rsp = "A=" + ((double)lbPosition.Tag).ToString("F1") + " S=1 ";
+                                string rsp = "A=" + Position.ToString("F1") + " S=1 ";
                                 rsp += Speed == 0 ? "S\r\n" : "M\r\n";
                                 SendData(rsp);
                             }

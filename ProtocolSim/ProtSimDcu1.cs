@@ -25,7 +25,7 @@ namespace ProtocolSim
                     switch (inString)
                     {
                         case "ai1":     // Return azimuth with no decimal point
-                            string rsp = ((double)lbPosition.Tag).ToString("000") + ";";
+                            string rsp = Position.ToString("000") + ";";
                             SendData(rsp);
                             break;
                         // Only moves to a heading that an earlier "ap1" has stored.

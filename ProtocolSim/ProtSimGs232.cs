@@ -52,11 +52,11 @@ namespace ProtocolSim
                                 if (rbGs232a.Checked)
                                 {
                                     // GS232A reply "+0nnn": 180.0 degrees gives "+0180\r".
-                                    res = "+0" + ((double)lbPosition.Tag).ToString("000") + "\r";
+                                    res = "+0" + Position.ToString("000") + "\r";
                                 }
                                 else
                                 {
-                                    res = "AZ=" + ((double)lbPosition.Tag).ToString("000") + "\r";
+                                    res = "AZ=" + Position.ToString("000") + "\r";
                                 }
                                 SendData(res);
                             }
@@ -66,11 +66,11 @@ namespace ProtocolSim
                                 string res = null;
                                 if (rbGs232a.Checked)
                                 {
-                                    res = "+0" + ((double)lbPosition.Tag).ToString("000") + "+0000\r";
+                                    res = "+0" + Position.ToString("000") + "+0000\r";
                                 }
                                 else
                                 {
-                                    res = "AZ=" + ((double)lbPosition.Tag).ToString("000") + "EL=000\r";
+                                    res = "AZ=" + Position.ToString("000") + "EL=000\r";
                                 }
                                 SendData(res);
                             }

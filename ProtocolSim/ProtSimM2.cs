@@ -47,14 +47,14 @@ namespace ProtocolSim
                             string rsp = null;
                             if (rbM2old.Checked)
                             {
-                                rsp = "A P= " + ((double)lbPosition.Tag).ToString("000") + "   S=9 ";
+                                rsp = "A P= " + Position.ToString("000") + "   S=9 ";
                                 rsp += Speed == 0 ? "ST\r\n" : "MV\r\n";
                             }
                             else
                             {
                                 // The new-format reply has one decimal, for example "A=180.0 S=1
                                 // S".
-                                rsp = "A=" + ((double)lbPosition.Tag).ToString("F1") + " S=1 ";
+                                rsp = "A=" + Position.ToString("F1") + " S=1 ";
                                 rsp += Speed == 0 ? "S\r\n" : "M\r\n";
                             }
                             lastElevation = false;
@@ -95,12 +95,12 @@ namespace ProtocolSim
                             {
                                 if (rbM2old.Checked)
                                 {
-                                    rsp = "A P= " + ((double)lbPosition.Tag).ToString("000") + "   S=9 ";
+                                    rsp = "A P= " + Position.ToString("000") + "   S=9 ";
                                     rsp += Speed == 0 ? "ST\r\n" : "MV\r\n";
                                 }
                                 else
                                 {
-                                    rsp = "A=" + ((double)lbPosition.Tag).ToString("F1") + " S=1 ";
+                                    rsp = "A=" + Position.ToString("F1") + " S=1 ";
                                     rsp += Speed == 0 ? "S\r\n" : "M\r\n";
                                 }
                             }

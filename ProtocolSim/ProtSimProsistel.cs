@@ -28,7 +28,7 @@ namespace ProtocolSim
                     switch (inString[2])
                     {
                         case '?':       // Requests current position and sends response
-                            string cmd = "\x02" + "A,?," + ((double)lbPosition.Tag).ToString("000") + (Speed == 0 ? ",R" : ",B") + "\r";
+                            string cmd = "\x02" + "A,?," + Position.ToString("000") + (Speed == 0 ? ",R" : ",B") + "\r";
                             SendData(cmd);
                             break;
                         case 'G':       // Set target position and sends a 'R' response
