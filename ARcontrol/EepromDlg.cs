@@ -18,7 +18,7 @@ namespace ARcontrol
         private int eeWriteTimeout = 0;
         private bool saveDefault = false;
 
-        public byte[] editEeprom = new byte[64];
+        public byte[] editEeprom = new byte[MainForm.EE_LENGTH];
 
         public EepromDlg(MainForm parent)
         {
@@ -98,7 +98,7 @@ namespace ARcontrol
         /// </summary>
         private bool IsDirty()
         {
-            for (int a = 0; a < 64; a++)
+            for (int a = 0; a < MainForm.EE_LENGTH; a++)
             {
                 if (parent.eepromData[a] != editEeprom[a])
                     return true;
@@ -139,14 +139,14 @@ namespace ARcontrol
             {
                 if (saveDefault)
                 {
-                    if (eeptr < 64)
+                    if (eeptr < MainForm.EE_LENGTH)
                     {
                         if (parent.eepromOK)
                         {
                             eeWriteTimeout = 0;
                             // Defaults go to the same offset shifted by 0x80, and all 64 bytes are
                             // written whether or not they changed.
-                            parent.EepromWrite(eeptr+0x80, editEeprom[eeptr]);
+                            parent.EepromWrite(eeptr + MainForm.EE_DEF_OFFSET, editEeprom[eeptr]);
                             eeptr++;
                         }
                         else if (eeWriteTimeout++ > 10)
@@ -167,9 +167,9 @@ namespace ARcontrol
                 	// Bytes that already match the stored image are skipped, so a plain save
                 	// writes only changed bytes, one byte per tick, while the device reports it is
                 	// ready.
-                	while (eeptr < 64 && parent.eepromData[eeptr] == editEeprom[eeptr])
+                	while (eeptr < MainForm.EE_LENGTH && parent.eepromData[eeptr] == editEeprom[eeptr])
                     	eeptr++;
-                	if (eeptr < 64)
+                	if (eeptr < MainForm.EE_LENGTH)
                 	{
                     	if (parent.eepromOK)
                     	{
