@@ -231,63 +231,63 @@ namespace ARcontrol
 
             if (item is IntListViewItem)
             {
-                IntListViewItem hex = (IntListViewItem)item;
-                EEditIntDlg dlg = new EEditIntDlg(hex);
+                IntListViewItem param = (IntListViewItem)item;
+                EEditIntDlg dlg = new EEditIntDlg(param);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     // The edit dialog has already stored the new value in the item, and this call
                     // copies it into the working bytes.
-                    hex.WriteValue(ref editEeprom);
+                    param.WriteValue(ref editEeprom);
                     ShowEeprom();
                 }
             }
             else if (item is IPListViewItem)
             {
-                IPListViewItem hex = (IPListViewItem)item;
-                EEditIPDlg dlg = new EEditIPDlg(hex);
+                IPListViewItem param = (IPListViewItem)item;
+                EEditIPDlg dlg = new EEditIPDlg(param);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    hex.WriteValue(ref editEeprom);
+                    param.WriteValue(ref editEeprom);
                     ShowEeprom();
                 }
             }
             else if (item is MacListViewItem)
             {
-                MacListViewItem hex = (MacListViewItem)item;
-                EEditMacDlg dlg = new EEditMacDlg(hex);
+                MacListViewItem param = (MacListViewItem)item;
+                EEditMacDlg dlg = new EEditMacDlg(param);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    hex.WriteValue(ref editEeprom);
+                    param.WriteValue(ref editEeprom);
                     ShowEeprom();
                 }
             }
             else if (item is DegListViewItem)
             {
-                DegListViewItem hex = (DegListViewItem)item;
-                EEditDegDlg dlg = new EEditDegDlg(hex);
+                DegListViewItem param = (DegListViewItem)item;
+                EEditDegDlg dlg = new EEditDegDlg(param);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    hex.WriteValue(ref editEeprom);
+                    param.WriteValue(ref editEeprom);
                     ShowEeprom();
                 }
             }
             else if (item is ByteListViewItem)
             {
-                ByteListViewItem hex = (ByteListViewItem)item;
-                EEditByteDlg dlg = new EEditByteDlg(hex);
+                ByteListViewItem param = (ByteListViewItem)item;
+                EEditByteDlg dlg = new EEditByteDlg(param);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    hex.WriteValue(ref editEeprom);
+                    param.WriteValue(ref editEeprom);
                     ShowEeprom();
                 }
             }
             else if (item is BaudListViewItem)
             {
-                BaudListViewItem hex = (BaudListViewItem)item;
-                EEditBaudDlg dlg = new EEditBaudDlg(hex);
+                BaudListViewItem param = (BaudListViewItem)item;
+                EEditBaudDlg dlg = new EEditBaudDlg(param);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    hex.WriteValue(ref editEeprom);
+                    param.WriteValue(ref editEeprom);
                     ShowEeprom();
                 }
             }
