@@ -34,15 +34,11 @@ namespace ProtocolSim
                 ln = rxBuffer.IndexOf('\r');            // GS232 protocol
                 if (ln < 0)
                 {
-                    ln = rxBuffer.IndexOf('\r');
-                    if (ln < 0)
-                    {
-                        ln = rxBuffer.IndexOf(';');     // DCU-1 protocol
-                        // Leaves data buffered until some terminator arrives.
-                        if (ln < 0) continue;
-                        ardProt = prots.dcu;
-                        m2cyclic = false;
-                    }
+                    ln = rxBuffer.IndexOf(';');         // DCU-1 protocol
+                    // Leaves data buffered until some terminator arrives.
+                    if (ln < 0) continue;
+                    ardProt = prots.dcu;
+                    m2cyclic = false;
                 }
 
                 string inString = rxBuffer.Substring(0, ln).ToLower().Trim();

@@ -30,13 +30,9 @@ namespace ProtocolSim
             do
             {
                 ln = rxBuffer.IndexOf('\r');            // Protocol delimiter is "\r"
-                if (ln < 0)
-                {
-                    ln = rxBuffer.IndexOf('\r');
-                    // continue goes to the while test with ln negative, which ends the loop, so
-                    // partial input stays buffered.
-                    if (ln < 0) continue;               // Line delimiter not found yet
-                }
+                // continue goes to the while test with ln negative, which ends the loop, so
+                // partial input stays buffered.
+                if (ln < 0) continue;                   // Line delimiter not found yet
 
                 // Lower-cased and trimmed so "C\r" and "c" match the same case.
                 string inString = rxBuffer.Substring(0, ln).ToLower().Trim();
